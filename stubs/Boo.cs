@@ -1,0 +1,32 @@
+// Stand-in for the Boo language runtime that UnityScript code runs on: only the two conversions
+// that AnimaSamples.PlugVector3 calls, and the UnityScript.Lang namespace that it imports.
+using System;
+
+namespace Boo.Lang.Runtime
+{
+    public static class RuntimeServices
+    {
+        // False for null, false and a boxed numeric zero; true for anything else.
+        public static bool ToBool(object value)
+        {
+            if (value is bool flag)
+                return flag;
+            if (value is IConvertible number && number.GetTypeCode() >= TypeCode.SByte && number.GetTypeCode() <= TypeCode.Decimal)
+                return number.ToDouble(null) != 0;
+            return value != null;
+        }
+
+        public static float UnboxSingle(object value)
+        {
+            return Convert.ToSingle(value);
+        }
+    }
+}
+
+namespace UnityScript.Lang
+{
+    // Nothing in UnityScript.Lang is called; this only lets `using UnityScript.Lang;` resolve.
+    static class Namespace
+    {
+    }
+}
