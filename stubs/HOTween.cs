@@ -310,7 +310,7 @@ namespace Holoville.HOTween
             var low = Math.Min(position, time);
             var high = Math.Max(position, time);
             var order = time >= position ? items : Enumerable.Reverse(items);
-            foreach (var item in order.ToArray())
+            foreach (var item in order)
                 if (item.Key <= high && item.Key + item.Value.duration >= low)
                     item.Value.Render(time - item.Key);
             position = time;
