@@ -33,7 +33,7 @@ namespace Holoville.HOTween
 
         public static Tweener To(object target, float duration, TweenParms parms)
         {
-            return Run(new Tweener(target, duration, parms.property, parms.value, parms.relative, parms.ease, parms.delay, false));
+            return To(target, duration, parms.property, parms.value, parms.relative, parms.ease, parms.delay);
         }
 
         public static Tweener From(object target, float duration, string property, object fromValue, bool isRelative, EaseType easeType, float delay)
@@ -43,7 +43,7 @@ namespace Holoville.HOTween
 
         public static Tweener From(object target, float duration, TweenParms parms)
         {
-            return Run(new Tweener(target, duration, parms.property, parms.value, parms.relative, parms.ease, parms.delay, true));
+            return From(target, duration, parms.property, parms.value, parms.relative, parms.ease, parms.delay);
         }
 
         public static void Kill()
