@@ -1022,6 +1022,9 @@ public class AnimaSamples : MonoBehaviour
     /// </summary>
     public virtual IEnumerator PopUpWindow(GameObject obj, string scaleOrMove, int speed, bool withClose, bool withShadow)
     {
+        // A click within the tween ends the window's earlier tween, so the new one starts from where
+        // the caller placed the window.
+        Holoville.HOTween.HOTween.Kill(obj.transform);
         if (scaleOrMove == "scaleIn")
         {
             HOTween.To(obj.transform, 0.1f * speed, "localScale", new Vector3(1, 1, 0), false, EaseType.EaseInSine, 0);

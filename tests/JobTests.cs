@@ -96,6 +96,9 @@ public class JobTests
         At(window.localPosition, 0, 0, 0);
         Play("pMoveOut", 0.5f);
         At(window.localPosition, 0, 8, 0);
+        Play("pMoveOut", 0.1f);
+        Play("pMoveIn", 0.5f);
+        At(window.localPosition, 0, 0, 0);
     }
 
     [Fact]
