@@ -1,12 +1,8 @@
-using System;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Holoville.HOTween;
-using Holoville.HOTween.Plugins;
-using Holoville.HOTween.Core;
 [System.Serializable]
 public class AnimaSamples : MonoBehaviour
 {

@@ -1,5 +1,5 @@
 // Stand-in for the Boo language runtime that UnityScript code runs on: only the two conversions
-// that AnimaSamples.PlugVector3 calls, and the UnityScript.Lang namespace that it imports.
+// that AnimaSamples.PlugVector3 calls.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -20,13 +20,5 @@ namespace Boo.Lang.Runtime
         {
             return Convert.ToSingle(value);
         }
-    }
-}
-
-namespace UnityScript.Lang
-{
-    // Nothing in UnityScript.Lang is called; this only lets `using UnityScript.Lang;` resolve.
-    static class Namespace
-    {
     }
 }
