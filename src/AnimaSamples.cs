@@ -35,7 +35,7 @@ public class AnimaSamples : MonoBehaviour
     {
         // HOTween must be initialised before the first tween. Start runs before the first OnGUI,
         // so button handlers can tween right away.
-        Holoville.HOTween.HOTween.Init();
+        HOTween.Init();
     }
     public virtual void Update()
     {
@@ -73,7 +73,7 @@ public class AnimaSamples : MonoBehaviour
         {
             // Killing every tween before the reload keeps looping sequences on the static HOTween
             // manager from driving destroyed objects in the next scene instance.
-            Holoville.HOTween.HOTween.Kill();
+            HOTween.Kill();
             Application.LoadLevel(Application.loadedLevel);
         }
         if ((GUI.Button(new Rect(210, 10, 75, 30), "pScaleIn")))
@@ -286,9 +286,9 @@ public class AnimaSamples : MonoBehaviour
         var selfVector = selfElem.transform.position;
         // UnboxSingle expects a boxed float; passing a boxed int or double may fail to unbox, so
         // pass float literals such as 2.6f.
-        selfVector.x = (Boo.Lang.Runtime.RuntimeServices.UnboxSingle((Boo.Lang.Runtime.RuntimeServices.ToBool(x) ? x : (selfVector.x)) ));
-        selfVector.y = (Boo.Lang.Runtime.RuntimeServices.UnboxSingle((Boo.Lang.Runtime.RuntimeServices.ToBool(y) ? y : (selfVector.y)) ));
-        selfVector.z = (Boo.Lang.Runtime.RuntimeServices.UnboxSingle((Boo.Lang.Runtime.RuntimeServices.ToBool(z) ? z : (selfVector.z)) ));
+        selfVector.x = RuntimeServices.UnboxSingle(RuntimeServices.ToBool(x) ? x : selfVector.x);
+        selfVector.y = RuntimeServices.UnboxSingle(RuntimeServices.ToBool(y) ? y : selfVector.y);
+        selfVector.z = RuntimeServices.UnboxSingle(RuntimeServices.ToBool(z) ? z : selfVector.z);
         return selfVector;
     }
     /// <summary>
@@ -423,10 +423,10 @@ public class AnimaSamples : MonoBehaviour
         // Kill is given GameObjects here, while the tweens targeted their transforms and
         // renderers. The shared sequence is killed by reference so the spinning glow stops
         // looping.
-        Holoville.HOTween.HOTween.Kill(battleWin1);
-        Holoville.HOTween.HOTween.Kill(battleWin2);
-        Holoville.HOTween.HOTween.Kill(battleWin3);
-        Holoville.HOTween.HOTween.Kill(animaSequence);
+        HOTween.Kill(battleWin1);
+        HOTween.Kill(battleWin2);
+        HOTween.Kill(battleWin3);
+        HOTween.Kill(animaSequence);
         battleExp.transform.localScale = new Vector3(1, 1, 1);
         // Four 0.2 s relative hops that sum to zero, then a 1 s rest, so the text returns to its
         // start on every loop.
@@ -545,7 +545,7 @@ public class AnimaSamples : MonoBehaviour
         forgingTxt.transform.position = new Vector3(forgingTxt.transform.position.x, 
                                                     10, 
                                                     forgingTxt.transform.position.z);
-        Holoville.HOTween.HOTween.Kill(forgingTxt);
+        HOTween.Kill(forgingTxt);
     }
     public virtual IEnumerator AnimaPowerup()
     {
@@ -574,7 +574,7 @@ public class AnimaSamples : MonoBehaviour
         powerupTxt.transform.position = new Vector3(powerupTxt.transform.position.x, 
                                                     10, 
                                                     powerupTxt.transform.position.z);
-        Holoville.HOTween.HOTween.Kill(powerupTxt);
+        HOTween.Kill(powerupTxt);
     }
     public virtual IEnumerator AnimaSacrifice()
     {
@@ -948,7 +948,7 @@ public class AnimaSamples : MonoBehaviour
         var heroSkillTarget = heroArray[3];
         // The idle wobble for that hero is killed first, so it does not fight the skill moves on
         // localPosition.
-        Holoville.HOTween.HOTween.Kill(tweenArray[3]);
+        HOTween.Kill(tweenArray[3]);
         var heroSkillQueue = new Sequence(new SequenceParms().Loops(1));
         heroSkillQueue.Append(HOTween.To(heroSkillTarget.transform, 0.15f, "localPosition", new Vector3(0.25f, 0.2f, 0), true, EaseType.Linear, 0));
         heroSkillQueue.Append(HOTween.To(heroSkillTarget.transform, 0.15f, "localPosition", new Vector3(0.25f, -0.2f, 0), true, EaseType.Linear, 0));
@@ -1020,7 +1020,7 @@ public class AnimaSamples : MonoBehaviour
     {
         // A click within the tween ends the window's earlier tween, so the new one starts from where
         // the caller placed the window.
-        Holoville.HOTween.HOTween.Kill(obj.transform);
+        HOTween.Kill(obj.transform);
         if (scaleOrMove == "scaleIn")
         {
             HOTween.To(obj.transform, 0.1f * speed, "localScale", new Vector3(1, 1, 0), false, EaseType.EaseInSine, 0);
