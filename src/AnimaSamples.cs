@@ -54,12 +54,12 @@ public class AnimaSamples : MonoBehaviour
             // exactly this name or the catch below swallows the failure.
             for (var i = 0; i < GameObject.Find("AnimaSamples").transform.childCount; i++)
             {
-                var z = 0; 
-                Vector3 childPosition = GameObject.Find("AnimaSamples").transform.GetChild(i).transform.position; childPosition.z = z ; 
+                Vector3 childPosition = GameObject.Find("AnimaSamples").transform.GetChild(i).transform.position;
+                childPosition.z = 0;
                 GameObject.Find("AnimaSamples").transform.GetChild(i).transform.position = childPosition;
             }
-            var outZ = -20; 
-            Vector3 layerPosition = gobj.transform.position; layerPosition.z = outZ ; 
+            Vector3 layerPosition = gobj.transform.position;
+            layerPosition.z = -20;
             gobj.transform.position = layerPosition;
         }
         catch (System.Exception)
@@ -266,11 +266,9 @@ public class AnimaSamples : MonoBehaviour
         var selfVector = selfElem.transform.position;
         var newX = default(float);
         var newY = default(float);
-        var newZ = default(float);
         var offsetVector3 = default(Vector3);
         newX = (x / 100.0f);
         newY = (y / 100.0f);
-        newZ = z;
         offsetVector3 = new Vector3(newX, newY, z);
         // The offset is subtracted, so positive x and y move left and down. Pixels are divided by
         // 100 but z is not. Example: (100, 50, 0) from (1, 1, 0) gives (0, 0.5, 0).
@@ -367,8 +365,7 @@ public class AnimaSamples : MonoBehaviour
     }
     public virtual void AnimaStars()
     {
-        GameObject[] starArr = null;
-        starArr = GameObject.FindGameObjectsWithTag("effect-star");
+        var starArr = GameObject.FindGameObjectsWithTag("effect-star");
         for (var i = 0; i < starArr.Length; i++)
         {
             // Stagger is index/5 seconds, e.g. the third star (i=2) starts 0.4 s late. The order
@@ -522,14 +519,11 @@ public class AnimaSamples : MonoBehaviour
         var lightBurst = GameObject.Find("anima-forging/light-burst");
         var sampleItem = GameObject.Find("anima-forging/sample-item");
         lightBurst.SetActive(false);
-        var txtY = default(float);
-        // txtY and lightY only hold the value they were assigned and are not read afterwards.
         forgingTxt.transform.position = new Vector3(forgingTxt.transform.position.x, 
-                                                    txtY = (-0.43f), 
+                                                    -0.43f, 
                                                     forgingTxt.transform.position.z);
-        var lightY = default(float);
         lightBurst.transform.position = new Vector3(lightBurst.transform.position.x, 
-                                                    lightY = (-0.3f), 
+                                                    -0.3f, 
                                                     lightBurst.transform.position.z);
         lightBurst.SetActive(true);
         audio.PlayOneShot(seForge);
@@ -559,11 +553,10 @@ public class AnimaSamples : MonoBehaviour
         powerupParticle2.particleSystem.Play();
         audio.PlayOneShot(seEnhance);
         yield return new WaitForSeconds(0.7f);
-        var powerUpY = default(float);
-        // Only Z is set to 1; powerUpY just holds that value and is not read.
+        // Only Z is set to 1.
         powerupTxt.transform.position = new Vector3(powerupTxt.transform.position.x, 
                                                     powerupTxt.transform.position.y, 
-                                                    powerUpY = 1);
+                                                    1);
         HOTween.To(powerupTxt.transform, 0.3f, "localScale", new Vector3(2, 2, 1), false, EaseType.EaseInBounce, 0);
         HOTween.To(powerupMaster.transform, 0.3f, "localScale", new Vector3(0.28f, 0.28f, 1), false, EaseType.EaseInBounce, 0);
         yield return new WaitForSeconds(0.5f);
@@ -872,9 +865,8 @@ public class AnimaSamples : MonoBehaviour
             HOTween.From(hero2.transform.GetChild(j), 0.35f, "localPosition", 
                             new Vector3(-7.25f, 0, 0), true, EaseType.EaseOutSine, 0.2f * j);
         }
-        var timeMultiple = default(int);
         // Waits 0.35 s per hero in the larger team. Example: teams of 3 and 5 wait 1.75 s.
-        timeMultiple = (hero1.transform.childCount <= hero2.transform.childCount ? (hero2.transform.childCount) : (hero1.transform.childCount));
+        var timeMultiple = (hero1.transform.childCount <= hero2.transform.childCount ? (hero2.transform.childCount) : (hero1.transform.childCount));
         yield return new WaitForSeconds(timeMultiple * 0.35f);
         GameObject.Find("anima-battle-begin/hp-bars").transform.localScale 
             = new Vector3(GameObject.Find("anima-battle-begin/hp-bars").transform.localScale.x, 
@@ -1287,17 +1279,16 @@ public class AnimaSamples : MonoBehaviour
         var cardIndex = 0;
         foreach (Transform card in cardsWrapper.transform)
         {
-            var cardWrapper = card;
             // Cards are laid out in rows of 6, 0.7 apart, starting at (-1.4, 1.05). Example: index
             // 7 goes to (-0.7, 0.35). cardIndex / 6 is integer division before Floor.
             var posX = -1.4f + ( 0.7f * ( cardIndex % 6 ) );
             var posY = 1.05f - ( 0.7f * Mathf.Floor( cardIndex / 6 ) );
-            cardWrapper.localPosition = new Vector3( posX , cardWrapper.localPosition.y , cardWrapper.localPosition.z );
-            cardWrapper.localPosition = new Vector3( cardWrapper.localPosition.x , posY , cardWrapper.localPosition.z );
-            cardWrapper.localRotation = Quaternion.Euler( 0 , 0 , UnityEngine.Random.Range( -10, 10 ) );
+            card.localPosition = new Vector3( posX , card.localPosition.y , card.localPosition.z );
+            card.localPosition = new Vector3( card.localPosition.x , posY , card.localPosition.z );
+            card.localRotation = Quaternion.Euler( 0 , 0 , UnityEngine.Random.Range( -10, 10 ) );
             // Later cards fall from 1 unit higher and take longer. Example: index 6 takes 0.2 +
             // 0.4*6/12 = 0.4 s.
-            HOTween.From( cardWrapper.transform, 0.2f + ( 0.4f * cardIndex / 12 ), new TweenParms().Prop( "position", new Vector3(0 , 1 , 0 )   , true).Ease( EaseType.EaseOutBack ) );
+            HOTween.From( card, 0.2f + ( 0.4f * cardIndex / 12 ), new TweenParms().Prop( "position", new Vector3(0 , 1 , 0 )   , true).Ease( EaseType.EaseOutBack ) );
             // One TweenParms object is shared by five tweens. Each card needs at least one child,
             // and that child needs four children of its own.
             HOTween.To( card.GetChild(0), 0.4f , animaParams );
