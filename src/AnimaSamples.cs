@@ -911,7 +911,7 @@ public class AnimaSamples : MonoBehaviour
         tipsAnima.Insert(0, HOTween.To(tips.renderer, 1, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0.5f));
         // TextMesh colour is tweened apart from the tips background, because the text has no
         // renderer colour that HOTween can reach.
-        tipsAnima.Insert(0, HOTween.To((TextMesh)tipsTxt.GetComponent(typeof(TextMesh)), 1, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0.5f));
+        tipsAnima.Insert(0, HOTween.To(tipsTxt.GetComponent<TextMesh>(), 1, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0.5f));
         tipsAnima.Play();
         var heroHighlightAnima = new Sequence(new SequenceParms().Loops(-1, LoopType.Yoyo));
         heroHighlightAnima.Append(HOTween.To(heroHighlight.renderer, 1, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0.5f));
@@ -933,7 +933,7 @@ public class AnimaSamples : MonoBehaviour
                                                     skillIco.transform.localScale.z);
         HOTween.To(skillIco.transform, 0.3f, "localPosition", new Vector3(0, 0.6f, 0), true, EaseType.Linear, 0);
         HOTween.To(GameObject.Find("anima-battle-begin/skill-ico/ico").renderer, 0.3f, "color", new Color(0, 0, 0, -1), true, EaseType.Linear, 0.8f);
-        HOTween.To((TextMesh)GameObject.Find("anima-battle-begin/skill-ico/txt").GetComponent(typeof(TextMesh)), 0.3f, "color", new Color(0, 0, 0, -1), true, EaseType.Linear, 0.8f);
+        HOTween.To(GameObject.Find("anima-battle-begin/skill-ico/txt").GetComponent<TextMesh>(), 0.3f, "color", new Color(0, 0, 0, -1), true, EaseType.Linear, 0.8f);
         yield return new WaitForSeconds(0.5f);
         // Index 3 is the fourth hero in the combined list; with fewer than four heroes this
         // throws.
@@ -1102,12 +1102,12 @@ public class AnimaSamples : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         var loadingTxt = GameObject.Find("anima-loading2/loading/tips-txt");
         var loadingBlack = GameObject.Find("anima-loading2/loading/blackscreen");
-        ((TextMesh)loadingTxt.GetComponent(typeof(TextMesh))).color = new Color(1, 1, 1, 1);
+        loadingTxt.GetComponent<TextMesh>().color = new Color(1, 1, 1, 1);
         HOTween.To(loadingBlack.renderer, 0.6f, "color", new Color(0, 0, 0, 1), false, EaseType.EaseOutSine, 0);
         yield return new WaitForSeconds(1.5f);
         // The text starts fading 0.5 s after the black screen starts to clear, so it stays
         // readable over the darker screen.
-        HOTween.To((TextMesh)loadingTxt.GetComponent(typeof(TextMesh)), 0.5f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0.5f);
+        HOTween.To(loadingTxt.GetComponent<TextMesh>(), 0.5f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0.5f);
         HOTween.To(loadingBlack.renderer, 1.5f, "color", new Color(0, 0, 0, 0), false, EaseType.EaseOutSine, 0);
         yield return new WaitForSeconds(0.5f);
     }
@@ -1123,7 +1123,7 @@ public class AnimaSamples : MonoBehaviour
             // step higher.
             var skipSequence = new Sequence(new SequenceParms().Loops(-1, LoopType.Yoyo));
             skipSequence.Append(
-                HOTween.To((TextMesh)skipTxtElem.GetComponent(typeof(TextMesh)), 
+                HOTween.To(skipTxtElem.GetComponent<TextMesh>(), 
                 1, "color", new Color(0, 0, 0, 1), true, EaseType.Linear, 0));
             skipSequence.Play();
         }

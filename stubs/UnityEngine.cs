@@ -155,6 +155,8 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 
+        public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
+
         public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
 
         // "a/b" is an object named b whose parent is named a, at any depth; only active objects.
