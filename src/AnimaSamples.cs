@@ -476,18 +476,18 @@ public class AnimaSamples : MonoBehaviour
         HOTween.To(sampleCard2.transform, 0.3f, "localScale", new Vector3(1, 1, 1), false, EaseType.EaseInOutBack, 0f);
         HOTween.To(sampleCard3.transform, 0.3f, "localScale", new Vector3(1.1f, 1.1f, 1), false, EaseType.EaseOutBounce, 0.15f);
         yield return new WaitForSeconds(0.3f);
-        var animaArrow1 = new Sequence(new SequenceParms().Loops(-1));
-        var animaArrow2 = new Sequence(new SequenceParms().Loops(-1));
-        animaArrow1.Append(
+        var animaCard1 = new Sequence(new SequenceParms().Loops(-1));
+        var animaCard3 = new Sequence(new SequenceParms().Loops(-1));
+        animaCard1.Append(
             HOTween.To(sampleCard1.transform, 0.2f, "localPosition", new Vector3(0, 0.1f, 0), true, EaseType.Linear, 0));
-        animaArrow1.Append(
+        animaCard1.Append(
             HOTween.To(sampleCard1.transform, 0.2f, "localPosition", new Vector3(0, -0.1f, 0), true, EaseType.Linear, 0));
-        animaArrow2.Append(
+        animaCard3.Append(
             HOTween.To(sampleCard3.transform, 0.2f, "localPosition", new Vector3(0, -0.1f, 0), true, EaseType.Linear, 0));
-        animaArrow2.Append(
+        animaCard3.Append(
             HOTween.To(sampleCard3.transform, 0.2f, "localPosition", new Vector3(0, 0.1f, 0), true, EaseType.Linear, 0));
-        animaArrow1.Play();
-        animaArrow2.Play();
+        animaCard1.Play();
+        animaCard3.Play();
         // Relative moves of -10 and +10 world units send the two title halves off to each side.
         HOTween.To(evolveTitle1.transform, 0.2f, "position", new Vector3(-10, 0, 0), true, EaseType.EaseInBounce, 0);
         HOTween.To(evolveTitle2.transform, 0.2f, "position", new Vector3(10, 0, 0), true, EaseType.EaseInBounce, 0);
@@ -529,10 +529,10 @@ public class AnimaSamples : MonoBehaviour
         audio.PlayOneShot(seForge);
         HOTween.To(forgingTxt.transform, 0.5f, "position", new Vector3(0, 0.33f, 0), true, EaseType.EaseOutSine, 0);
         // The item pulses up by 0.15 and back down twice, ending at its starting scale.
-        var animaEvolveTitle = new Sequence(new SequenceParms().Loops(2, LoopType.Restart));
-        animaEvolveTitle.Append(HOTween.To(sampleItem.transform, 0.2f, "localScale", new Vector3(0.15f, 0.15f, 0), true, EaseType.Linear, 0));
-        animaEvolveTitle.Append(HOTween.To(sampleItem.transform, 0.2f, "localScale", new Vector3(-0.15f, -0.15f, 0), true, EaseType.Linear, 0));
-        animaEvolveTitle.Play();
+        var animaSampleItem = new Sequence(new SequenceParms().Loops(2, LoopType.Restart));
+        animaSampleItem.Append(HOTween.To(sampleItem.transform, 0.2f, "localScale", new Vector3(0.15f, 0.15f, 0), true, EaseType.Linear, 0));
+        animaSampleItem.Append(HOTween.To(sampleItem.transform, 0.2f, "localScale", new Vector3(-0.15f, -0.15f, 0), true, EaseType.Linear, 0));
+        animaSampleItem.Play();
         yield return new WaitForSeconds(2);
         // After 2 s the text is parked at y=10, which is assumed to be off-screen, so a replay
         // always starts from the fixed position set above.
@@ -649,12 +649,12 @@ public class AnimaSamples : MonoBehaviour
         var secondAura = GameObject.Find("anima-secondary-class/second-aura");
         // Loops(-1) with no LoopType on the second sequence falls back to the HOTween default. The
         // class-text fades are built now but only played after about 5 s.
-        var machineSequence = new Sequence(new SequenceParms().Loops(-1, LoopType.Restart));
+        var classTxtSequence = new Sequence(new SequenceParms().Loops(-1, LoopType.Restart));
         var animaSequence = new Sequence(new SequenceParms().Loops(-1));
         // Only the first text has a 1 s delay, so the three texts do not fade together.
-        machineSequence.Insert(0, HOTween.To(classTxt1.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 1));
-        machineSequence.Insert(0, HOTween.To(classTxt2.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0));
-        machineSequence.Insert(0, HOTween.To(classTxt3.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0));
+        classTxtSequence.Insert(0, HOTween.To(classTxt1.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 1));
+        classTxtSequence.Insert(0, HOTween.To(classTxt2.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0));
+        classTxtSequence.Insert(0, HOTween.To(classTxt3.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0));
         animaSequence.Insert(0, HOTween.To(haloLight.transform, 10, "rotation", new Vector3(0, 0, 360), true, EaseType.Linear, 0));
         audio.PlayOneShot(seSecondaryClass);
         particleHalo.particleSystem.Play();
@@ -670,12 +670,12 @@ public class AnimaSamples : MonoBehaviour
         HOTween.To(haloLight.transform, 0.5f, "localScale", new Vector3(5, 5, 1), false, EaseType.EaseInBounce, 0);
         yield return new WaitForSeconds(1.5f);
         animaSequence.Play();
-        machineSequence.Play();
+        classTxtSequence.Play();
         yield return new WaitForSeconds(2);
         // Pausing the looped sequences leaves the texts wherever the fade had reached, and the
         // tweens below then force the final state: only class-txt3 is visible.
         animaSequence.Pause();
-        machineSequence.Pause();
+        classTxtSequence.Pause();
         HOTween.To(classTxt1.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0);
         HOTween.To(classTxt2.renderer, 0.3f, "color", new Color(1, 1, 1, 0), false, EaseType.Linear, 0);
         HOTween.To(classTxt3.renderer, 0.3f, "color", new Color(1, 1, 1, 1), false, EaseType.Linear, 0);
@@ -826,21 +826,21 @@ public class AnimaSamples : MonoBehaviour
         var tipsTxt = GameObject.Find("anima-battle-begin/tips/txt");
         var btnStart = GameObject.Find("anima-battle-begin/btn-start");
         var heroHighlight = GameObject.Find("anima-battle-begin/highlight");
-        var testHero1 = GameObject.Find("anima-battle-begin/test-hero2");
+        var testHero2 = GameObject.Find("anima-battle-begin/test-hero2");
         var warpAnima = new Sequence(new SequenceParms().Loops(-1, LoopType.Restart));
         // Tweens the "change" member of a JingleObject component found by name. Offsets in each
         // pair sum to zero, so the wobble does not drift.
         warpAnima.Append(
-            HOTween.To(testHero1.GetComponent("JingleObject"), 0.5f, "change", 
+            HOTween.To(testHero2.GetComponent("JingleObject"), 0.5f, "change", 
                 new Vector2(-0.03f, -0.03f), true, EaseType.Linear, 0));
         warpAnima.Append(
-            HOTween.To(testHero1.GetComponent("JingleObject"), 0.5f, "change", 
+            HOTween.To(testHero2.GetComponent("JingleObject"), 0.5f, "change", 
                 new Vector2(0.03f, 0.03f), true, EaseType.Linear, 0));
         warpAnima.Append(
-            HOTween.To(testHero1.GetComponent("JingleObject"), 0.5f, "change", new Vector2(0.03f, -0.03f), 
+            HOTween.To(testHero2.GetComponent("JingleObject"), 0.5f, "change", new Vector2(0.03f, -0.03f), 
                 true, EaseType.Linear, 0));
         warpAnima.Append(
-            HOTween.To(testHero1.GetComponent("JingleObject"), 0.5f, "change", 
+            HOTween.To(testHero2.GetComponent("JingleObject"), 0.5f, "change", 
                 new Vector2(-0.03f, 0.03f), true, EaseType.Linear, 0));
         warpAnima.Play();
         HOTween.To(battleFog.renderer, 1, "color", new Color(0, 0, 0, 0), false, EaseType.EaseOutSine, 0);
@@ -968,25 +968,25 @@ public class AnimaSamples : MonoBehaviour
         var grid = GameObject.Find("anima-pray/grid");
         var star = GameObject.Find("anima-pray/star");
         var stateIndex = 0;
-        var angelAnimaSequence = new Sequence(new SequenceParms().Loops(-1));
-        var animationRandName = new[] { "pray", "kneel2" };
+        var gridAnimaSequence = new Sequence(new SequenceParms().Loops(-1));
+        var animationNames = new[] { "pray", "kneel2" };
         System.Action animationSwitchFunc = 
             () =>
             {
                 // The index flips between 0 and 1. It starts at 0, so the first switch picks
                 // "kneel2".
                 stateIndex = (stateIndex + 1) % 2;
-                kneel1.animation.CrossFade(animationRandName[stateIndex], 0.2f);
-                kneel2.animation.CrossFade(animationRandName[stateIndex], 0.2f);
+                kneel1.animation.CrossFade(animationNames[stateIndex], 0.2f);
+                kneel2.animation.CrossFade(animationNames[stateIndex], 0.2f);
                 HOTween.To(star.transform, 0.5f, "localScale", new Vector3(1, 1, 1), false, EaseType.EaseInBounce, 0);
                 HOTween.To(star.renderer, 0.5f, "color", new Color(1, 1, 1, 1), false, EaseType.EaseInBounce, 1);
             }
         ;
         // 60 / 3 is integer division, which gives 20 s per full turn of the grid.
-        angelAnimaSequence.Insert(0, HOTween.To(grid.transform, 60 / 3, "rotation", new Vector3(0, 0, 360), true, EaseType.Linear, 0));
+        gridAnimaSequence.Insert(0, HOTween.To(grid.transform, 60 / 3, "rotation", new Vector3(0, 0, 360), true, EaseType.Linear, 0));
         HOTween.To(star.transform, 0.5f, "localScale", new Vector3(1.3f, 1.3f, 1), false, EaseType.EaseInBounce, 0);
         yield return new WaitForSeconds(0.1f);
-        angelAnimaSequence.PlayForward();
+        gridAnimaSequence.PlayForward();
         while (true)
         {
             yield return new WaitForSeconds(5);
@@ -999,9 +999,9 @@ public class AnimaSamples : MonoBehaviour
                                                                                0, 
                                                                                GameObject.Find("anima-summon1").transform.localPosition.z);
         audio.PlayOneShot(seBook);
-        var loopObj1 = GameObject.Find("anima-summon1/sample-list-bg3/loot-box-light");
+        var lootBoxLight = GameObject.Find("anima-summon1/sample-list-bg3/loot-box-light");
         var lootRotateAnima = new Sequence(new SequenceParms().Loops(-1));
-        lootRotateAnima.Insert(0, HOTween.To(loopObj1.transform, 10, "rotation", new Vector3(0, 0, 360), true, EaseType.Linear, 0));
+        lootRotateAnima.Insert(0, HOTween.To(lootBoxLight.transform, 10, "rotation", new Vector3(0, 0, 360), true, EaseType.Linear, 0));
         lootRotateAnima.Play();
     }
     /// <summary>
