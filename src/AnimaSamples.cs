@@ -681,7 +681,7 @@ public class AnimaSamples : MonoBehaviour
         HOTween.To(classTxt3.renderer, 0.3f, "color", new Color(1, 1, 1, 1), false, EaseType.Linear, 0);
         yield return new WaitForSeconds(2);
         // Shrinking to 0 before SetActive(false) hides the halo smoothly. The following Pause is a
-        // repeat, since the sequence was paused at 600.
+        // repeat, since the sequence was already paused above.
         HOTween.To(haloLight.transform, 0.3f, "localScale", new Vector3(0, 0, 1), false, EaseType.EaseInBounce, 0);
         yield return new WaitForSeconds(0.5f);
         haloLight.SetActive(false);
@@ -876,10 +876,10 @@ public class AnimaSamples : MonoBehaviour
             = new Vector3(GameObject.Find("anima-battle-begin/hero-shadow").transform.localScale.x, 
                           1, 
                           GameObject.Find("anima-battle-begin/hero-shadow").transform.localScale.z);
-        var heroElitetAnima = new Sequence(new SequenceParms().Loops(2));
-        heroElitetAnima.Append(HOTween.To(heroElite.transform, 0.2f, "localScale", new Vector3(0.2f, 0.2f, 0), true, EaseType.Linear, 0));
-        heroElitetAnima.Append(HOTween.To(heroElite.transform, 0.2f, "localScale", new Vector3(-0.2f, -0.2f, 0), true, EaseType.Linear, 0));
-        heroElitetAnima.Play();
+        var heroEliteAnima = new Sequence(new SequenceParms().Loops(2));
+        heroEliteAnima.Append(HOTween.To(heroElite.transform, 0.2f, "localScale", new Vector3(0.2f, 0.2f, 0), true, EaseType.Linear, 0));
+        heroEliteAnima.Append(HOTween.To(heroElite.transform, 0.2f, "localScale", new Vector3(-0.2f, -0.2f, 0), true, EaseType.Linear, 0));
+        heroEliteAnima.Play();
         yield return new WaitForSeconds(1);
         var tweenArray = new List<object>();
         var heroArray = new List<GameObject>();
