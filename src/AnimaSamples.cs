@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Holoville.HOTween;
-[System.Serializable]
 public class AnimaSamples : MonoBehaviour
 {
     public AudioClip seWin;
