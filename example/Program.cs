@@ -121,7 +121,7 @@ public static class Program
     {
         var t = obj.transform;
         var sprite = obj.renderer as SpriteRenderer;
-        var text = obj.GetComponent(typeof(TextMesh)) as TextMesh;
+        var text = obj.GetComponent<TextMesh>();
         return new[]
         {
             "position " + Numbers(t.localPosition.x, t.localPosition.y, t.localPosition.z),

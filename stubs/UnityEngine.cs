@@ -136,9 +136,9 @@ namespace UnityEngine
         public Transform transform { get; }
         public bool activeSelf { get; private set; } = true;
         internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public Renderer renderer => (Renderer)GetComponent(typeof(Renderer));
-        public ParticleSystem particleSystem => (ParticleSystem)GetComponent(typeof(ParticleSystem));
-        public Animation animation => (Animation)GetComponent(typeof(Animation));
+        public Renderer renderer => GetComponent<Renderer>();
+        public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
+        public Animation animation => GetComponent<Animation>();
         internal IEnumerable<MonoBehaviour> behaviours => components.OfType<MonoBehaviour>();
 
         public void SetActive(bool value) => activeSelf = value;
@@ -292,7 +292,7 @@ namespace UnityEngine
     {
         internal bool started;
 
-        public AudioSource audio => (AudioSource)gameObject.GetComponent(typeof(AudioSource));
+        public AudioSource audio => gameObject.GetComponent<AudioSource>();
 
         public void StartCoroutine_Auto(IEnumerator routine) => Host.StartCoroutine(routine);
     }

@@ -20,7 +20,7 @@ public class JobTests
         Console.SetOut(log);
         HOTween.Kill();
         Host.Load(Program.Build);
-        samples = (AnimaSamples)Program.Objects["AnimaSamples"].GetComponent(typeof(AnimaSamples));
+        samples = Program.Objects["AnimaSamples"].GetComponent<AnimaSamples>();
     }
 
     static void Play(string label, float seconds)
@@ -33,7 +33,7 @@ public class JobTests
 
     static Color Tint(string path) => ((SpriteRenderer)Program.Objects[path].renderer).color;
 
-    static Color Text(string path) => ((TextMesh)Program.Objects[path].GetComponent(typeof(TextMesh))).color;
+    static Color Text(string path) => Program.Objects[path].GetComponent<TextMesh>().color;
 
     static bool Active(string path) => Program.Objects[path].activeSelf;
 
