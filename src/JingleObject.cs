@@ -3,7 +3,6 @@ using UnityEngine;
 /// Wobbles its object: every frame the scale it had at Start, plus change on X and Y. Animations
 /// tween change to make the object jiggle.
 /// </summary>
-[System.Serializable]
 public class JingleObject : MonoBehaviour
 {
     public Vector2 change;
